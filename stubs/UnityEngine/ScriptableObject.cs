@@ -1,0 +1,7 @@
+// Stand-in for Unity's UnityEngine.ScriptableObject: an empty base class.
+namespace UnityEngine
+{
+    public class ScriptableObject
+    {
+    }
+}
