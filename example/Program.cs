@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Logger = UnityEngine.Logger;
 
-// The game's part: it listens for categories, switches "AI" off and logs as it plays.
+// The game's part: it listens for categories, loads settings that switch "AI" off and logs as it plays.
 Logger.OnCategoryDetected += category => Console.WriteLine("(category used: " + category + ")");
-Logger.ActivateCategory("AI", false);
+// The saved settings, as Unity hands in the LoggerHolder asset.
+LoggerHolder holder = new LoggerHolder();
+holder.Content = new LoggerSettingsData();
+holder.Content.BooleanCategories = new List<ActivableCategory> { new ActivableCategory("Player", true), new ActivableCategory("AI", false) };
+Logger.LoadSettings(holder);
 
 Logger.Log("Game started");
 Logger.Log("Player spawned", LogLevel.Low, "Player");

@@ -92,4 +92,24 @@ public class LoggerTests
         var (output, _) = Capture(() => Logger.Log(new string('x', 10000001)));
         Assert.Equal("NONE*" + new string('x', 10000000) + "**MESSAGE TOO LONG**" + Environment.NewLine, output);
     }
+
+    [Fact]
+    public void LoadedSettingsSwitchCategoriesAndOutput()
+    {
+        LoggerHolder holder = new LoggerHolder();
+        holder.Content = new LoggerSettingsData();
+        holder.Content.BooleanCategories = new List<ActivableCategory> { new ActivableCategory("On", true), new ActivableCategory("Off", false) };
+        var (output, _) = Capture(() =>
+        {
+            Logger.LoadSettings(holder);
+            Logger.Log("on", LogLevel.Normal, "On");
+            Logger.Log("off", LogLevel.Normal, "Off");
+            holder.Content.LogEnabled = false;
+            Logger.LoadSettings(holder);
+            Logger.Log("silent", LogLevel.High, "On");
+            Logger.ActivateCategory("Off", true);
+            Logger.EnableOutput(true);
+        });
+        Assert.Equal("On*on" + Environment.NewLine, output);
+    }
 }

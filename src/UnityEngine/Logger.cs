@@ -139,5 +139,14 @@ namespace UnityEngine
         {
             s_enabled = enable;
         }
+
+        static public void LoadSettings(LoggerHolder holder)
+        {
+            EnableOutput(holder.Content.LogEnabled);
+            foreach (ActivableCategory category in holder.Content.BooleanCategories)
+            {
+                ActivateCategory(category.CategoryName, category.Enabled);
+            }
+        }
     };
 }
