@@ -37,9 +37,13 @@ public class LoggerTests
             Logger.Log("hello");
             Logger.LogWarning("careful", LogLevel.Normal, "AI");
             Logger.LogError("broken");
+            Logger.Log(null);
+            Logger.LogWarning(null);
+            Logger.LogError(null);
         });
-        Assert.Equal("NONE*hello" + Environment.NewLine, output);
-        Assert.Equal("Warning: AI*careful" + Environment.NewLine + "Error: NONE*broken" + Environment.NewLine, error);
+        Assert.Equal("NONE*hello" + Environment.NewLine + "NONE*Null" + Environment.NewLine, output);
+        Assert.Equal("Warning: AI*careful" + Environment.NewLine + "Error: NONE*broken" + Environment.NewLine
+            + "Warning: NONE*Null" + Environment.NewLine + "Error: NONE*Null" + Environment.NewLine, error);
     }
 
     [Fact]

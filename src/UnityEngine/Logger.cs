@@ -58,7 +58,7 @@ namespace UnityEngine
                     return;
                 }
             }
-            string messageStr = message.ToString();
+            string messageStr = message == null ? "Null" : message.ToString();
             if (messageStr.Length > MAX_LENGTH)
             {
                 messageStr = messageStr.Substring(0, MAX_LENGTH) + "**MESSAGE TOO LONG**";
@@ -80,7 +80,7 @@ namespace UnityEngine
                 return;
             }
 
-            string messageStr = message.ToString();
+            string messageStr = message == null ? "Null" : message.ToString();
             if (messageStr.Length > MAX_LENGTH)
             {
                 messageStr = messageStr.Substring(0, MAX_LENGTH) + "**MESSAGE TOO LONG**";
@@ -104,7 +104,7 @@ namespace UnityEngine
                 return;
             }
 
-            string messageStr = message.ToString();
+            string messageStr = message == null ? "Null" : message.ToString();
             if (messageStr.Length > MAX_LENGTH)
             {
                 messageStr = messageStr.Substring(0, MAX_LENGTH) + "**MESSAGE TOO LONG**";
